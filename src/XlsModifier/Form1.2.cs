@@ -179,12 +179,6 @@ namespace XlsModifier {
         private static int BrTime = -1;
         private static bool noFA = false;
 
-        /// <summary>
-        /// A single static splash screen reference, shared by all instances and null until one is
-        /// assigned.
-        /// </summary>
-        public static SplashForm lscreen=null;
-
 
     }
 }

@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.InteropServices;
+using Microsoft.Office.Interop.Excel;
+
+namespace Microsoft.Office.Interop.Excel
+{
+    [Guid("000208D8-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    [ComImport]
+    public interface _Worksheet
+    {
+        [DispId(110)]
+        string Name
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [DispId(110)]
+            get;
+        }
+
+        [DispId(238)]
+        Range Cells
+        {
+            [return: MarshalAs(UnmanagedType.Interface)]
+            [DispId(238)]
+            get;
+        }
+    }
+}
