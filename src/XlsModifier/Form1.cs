@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace XlsModifier
 {
@@ -117,6 +118,100 @@ namespace XlsModifier
         }
 
         /// <summary>
+        /// Writes the records of the source's first sheet into the first sheet of the macro
+        /// workbook: source row r goes into target row r, from row 2 to the first row with neither
+        /// BornFirst nor BornPast. The sheet's name tells marriage ("Trau") and death ("Sterb")
+        /// records from birth records.
+        /// </summary>
+        private void ModifyExcel()
+        {
+            SplashForm.ShowSplashScreen();
+
+            MyApp = new Excel.Application();
+            MyBook = MyApp.Workbooks.Open(targetFile);
+            MySheet = (Excel.Worksheet)MyBook.Sheets[1];
+            MyAppR = new Excel.Application();
+            MyBookR = MyAppR.Workbooks.Open(sourceFile);
+            MySheetR = (Excel.Worksheet)MyBookR.Sheets[1];
+
+            MarriageMode = MySheetR.Name.Contains("Trau");
+            DeathMode = MySheetR.Name.Contains("Sterb");
+            SplashForm.UpdateTitle(MySheetR.Name);
+
+            for (int row = 2; ReadCell(row, BornFirst).Length > 0 || ReadCell(row, BornPast).Length > 0; row++)
+            {
+                SplashForm.UpdateConvLabel("Converting row " + row + "...");
+                noFA = ReadCell(row, FatherFirst).Length == 0 && ReadCell(row, FatherPast).Length == 0;
+                string past = ReadCell(row, BornPast);
+                if (past.Length == 0)
+                {
+                    past = noFA ? ReadCell(row, MotherPast) : ReadCell(row, FatherPast);
+                }
+
+                MySheet.Cells[row, 1] = EstimateGender(ReadCell(row, BornFirst));
+                MySheet.Cells[row, 2] = ReadCell(row, BornFirst);
+                MySheet.Cells[row, 3] = past;
+                MySheet.Cells[row, 4] = JoinParts(".", ReadCell(row, GebDatD), ReadCell(row, GebDatM), ReadCell(row, GebDatJ));
+                MySheet.Cells[row, 5] = ReadCell(row, BirthPlace);
+                MySheet.Cells[row, 6] = JoinParts(".", ReadCell(row, TaufDatD), ReadCell(row, TaufDatM), ReadCell(row, TaufDatJ));
+                MySheet.Cells[row, 7] = CreateTestes(ReadCell(row, FatherFirst), ReadCell(row, FatherPast), ReadCell(row, FatherOcc), ReadCell(row, FatherWohn), ReadCell(row, FatherComm));
+                MySheet.Cells[row, 8] = CreateTestes(ReadCell(row, MotherFirst), ReadCell(row, MotherPast), ReadCell(row, MotherOcc), ReadCell(row, MotherWohn), ReadCell(row, MotherComm));
+                MySheet.Cells[row, 9] = CreateTestes(ReadCell(row, GFVFirst), ReadCell(row, GFVPast), ReadCell(row, GFVOcc), ReadCell(row, GFVWohn), ReadCell(row, GFVComm));
+                MySheet.Cells[row, 10] = CreateTestes(ReadCell(row, GMVFirst), ReadCell(row, GMVPast), "", "", ReadCell(row, GMVComm));
+                MySheet.Cells[row, 11] = CreateTestes(ReadCell(row, GFMFirst), ReadCell(row, GFMPast), ReadCell(row, GFMOcc), ReadCell(row, GFMWohn), ReadCell(row, GFMComm));
+                MySheet.Cells[row, 12] = CreateTestes(ReadCell(row, GMMFirst), ReadCell(row, GMMPast), "", "", ReadCell(row, GMMComm));
+                MySheet.Cells[row, 13] = JoinParts("; ",
+                    CreateTestes(ReadCell(row, TP1V), ReadCell(row, TP1F), ReadCell(row, TP1B), ReadCell(row, TP1W), ReadCell(row, TP1S)),
+                    CreateTestes(ReadCell(row, TP2V), ReadCell(row, TP2F), ReadCell(row, TP2B), ReadCell(row, TP2W), ReadCell(row, TP2S)),
+                    CreateTestes(ReadCell(row, TP3V), ReadCell(row, TP3F), ReadCell(row, TP3B), ReadCell(row, TP3W), ""),
+                    CreateTestes(ReadCell(row, TP4V), ReadCell(row, TP4F), ReadCell(row, TP4B), ReadCell(row, TP4W), ""));
+                MySheet.Cells[row, 14] = JoinParts("; ", ReadCell(row, BornComm), ReadCell(row, Note1), ReadCell(row, Note2));
+                MySheet.Cells[row, 15] = ReadCell(row, Reli);
+                MySheet.Cells[row, 16] = JoinParts(", ", ReadCell(row, Kronland), ReadCell(row, Staat), ReadCell(row, OrtMatr), ReadCell(row, OrtDet), ReadCell(row, Buch));
+                MySheet.Cells[row, 17] = CreateTestes(ReadCell(row, HebFirst), ReadCell(row, HebPast), "", "", ReadCell(row, HebComm));
+                if (MarriageMode)
+                {
+                    MySheet.Cells[row, 18] = CreateTestes(ReadCell(row, BrautFirst), ReadCell(row, BrautPast), ReadCell(row, BrautOcc), ReadCell(row, BrautWohn), "");
+                }
+                if (DeathMode)
+                {
+                    MySheet.Cells[row, 18] = ReadCell(row, DCause);
+                    MySheet.Cells[row, 19] = ReadCell(row, AgeJ);
+                    MySheet.Cells[row, 20] = ReadCell(row, AgeM);
+                    MySheet.Cells[row, 21] = ReadCell(row, AgeD);
+                }
+            }
+
+            MyBook.Save();
+            MyBook.Close(false);
+            MyBookR.Close(false);
+            MyApp.Quit();
+            MyAppR.Quit();
+            SplashForm.CloseForm();
+        }
+
+        /// <summary>
+        /// The source cell as text; column -1 (no such column in the source) and an empty cell
+        /// give "".
+        /// </summary>
+        private string ReadCell(int row, int column)
+        {
+            if (column == -1)
+                return "";
+
+            object value = ((Range)MySheetR.Cells[row, column]).Value2;
+            return value == null ? "" : value.ToString();
+        }
+
+        /// <summary>
+        /// Joins the non-empty parts with the separator, as "3.1850" for a date without its day.
+        /// </summary>
+        private string JoinParts(string separator, params string[] parts)
+        {
+            return string.Join(separator, Array.FindAll(parts, part => part.Length > 0));
+        }
+
+        /// <summary>
         /// Returns "F", "M", or "U" when the name is null or nothing matches. Matching is
         /// case-sensitive, so "anna" gives "U".
         /// </summary>
@@ -160,7 +255,7 @@ namespace XlsModifier
             if (firstname.Contains("Albert")) return "M";
             if (firstname.Contains("Sophia")) return "F";
             if (firstname.Contains("Sofia")) return "F";
-            if (firstname.Contains("Florian")) return "F";
+            if (firstname.Contains("Florian")) return "M";
             if (firstname.Contains("Karla")) return "F";
             if (firstname.Contains("Carla")) return "F";
             if (firstname.Contains("Karl")) return "M";
