@@ -30,6 +30,10 @@ namespace XlsModifier
             show.IsBackground = true;
             show.SetApartmentState(ApartmentState.STA);
             show.Start();
+            // The labels are updated from the caller's thread through Invoke, which needs the
+            // window's handle: wait until the new window has it.
+            while (splashForm == null || !splashForm.IsHandleCreated)
+                Thread.Sleep(10);
         }
 
         public static void UpdateTitle(string str)
