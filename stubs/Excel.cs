@@ -142,12 +142,11 @@ namespace Microsoft.Office.Interop.Excel
             get { return new RangeClass(sheet, row + Convert.ToInt32(RowIndex) - 1, column + Convert.ToInt32(ColumnIndex) - 1); }
             set
             {
-                int r = row + Convert.ToInt32(RowIndex) - 1;
-                int c = column + Convert.ToInt32(ColumnIndex) - 1;
-                IRow cells = sheet.GetRow(r) ?? sheet.CreateRow(r);
+                RangeClass target = (RangeClass)this[RowIndex, ColumnIndex];
+                IRow cells = sheet.GetRow(target.row) ?? sheet.CreateRow(target.row);
                 string text = Convert.ToString(value);
                 // As in Excel, empty text leaves the cell empty.
-                (cells.GetCell(c) ?? cells.CreateCell(c)).SetCellValue(text.Length > 0 ? text : null);
+                (cells.GetCell(target.column) ?? cells.CreateCell(target.column)).SetCellValue(text.Length > 0 ? text : null);
             }
         }
 
