@@ -39,12 +39,19 @@ namespace XlsModifier
         public static void UpdateTitle(string str)
         {
             // Flag 0 means the caller's thread: Invoke re-enters this method on the label's thread
-            // with the flag at 1, which then resets it.
+            // with the flag at 1, which then resets it; it is reset as well when Invoke throws.
             if (invoke2 == 0)
             {
                 SafeCallDelegate del = new SafeCallDelegate(UpdateTitle);
                 invoke2 = 1;
-                label1.Invoke(del, str);
+                try
+                {
+                    label1.Invoke(del, str);
+                }
+                finally
+                {
+                    invoke2 = 0;
+                }
             }
             else
             {
@@ -79,7 +86,14 @@ namespace XlsModifier
             {
                 SafeCallDelegate del = new SafeCallDelegate(UpdateConvLabel);
                 invoke = 1;
-                labConv.Invoke(del, str);
+                try
+                {
+                    labConv.Invoke(del, str);
+                }
+                finally
+                {
+                    invoke = 0;
+                }
             }
             else
             {
