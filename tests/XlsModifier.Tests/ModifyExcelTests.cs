@@ -9,7 +9,7 @@ namespace XlsModifier.Tests
 {
     /// <summary>
     /// Runs ModifyExcel as Calculate does once the two files are picked, on workbooks made here;
-    /// source columns as in Form1.2.cs.
+    /// source columns as in Form1.Designer.cs.
     /// </summary>
     public class ModifyExcelTests
     {
