@@ -62,46 +62,46 @@ namespace XlsModifier {
         private static int TaufDatJ = 11;
         private static int TaufDatM = 12;
         private static int TaufDatD = 13;
-        private static int BornPast = 18;
+        private static int BornLast = 18;
         private static int BornFirst = 17;
         private static int BornComm = 19;
-        private static int FatherPast = 21;
+        private static int FatherLast = 21;
         private static int FatherFirst = 20;
         private static int FatherComm = 22;
         private static int FatherOcc = -1;
         private static int FatherWohn = -1;
-        private static int GFVPast = 26;
+        private static int GFVLast = 26;
         private static int GFVFirst = 25;
         private static int GFVComm = 27;
         private static int GFVOcc = -1;
         private static int GFVWohn = -1;
-        private static int GMVPast = 31;
+        private static int GMVLast = 31;
         private static int GMVFirst = 30;
         private static int GMVComm = 32;
-        private static int MotherPast = 34;
+        private static int MotherLast = 34;
         private static int MotherFirst = 33;
         private static int MotherComm = 35;
         private static int MotherWohn = -1;
         private static int MotherOcc = -1;
-        private static int GFMPast = 37;
+        private static int GFMLast = 37;
         private static int GFMFirst = 36;
         private static int GFMComm = 38;
         private static int GFMOcc = -1;
         private static int GFMWohn = -1;
-        private static int GMMPast = 42;
+        private static int GMMLast = 42;
         private static int GMMFirst = 41;
         private static int GMMComm = 43;
         private static int Note1 = 54;
         private static int Note2 = 55;
 
         //only birth
-        private static int BRFPast = -1;
+        private static int BRFLast = -1;
         private static int BRFFirst = -1;
-        private static int BRMPast = -1;
+        private static int BRMLast = -1;
         private static int BRMFirst = -1;
 
         //marriage
-        private static int BrautPast = 15;
+        private static int BrautLast = 15;
         private static int BrautFirst = 16;
         private static int BrComm = 15;
         private static int BrWohn = -1;
@@ -123,7 +123,7 @@ namespace XlsModifier {
         private static int BrMtComm = 15;
         private static int BrMtWohn = -1;
         private static int BrMtOcc = -1;
-        private static int BrVEPast = -1;
+        private static int BrVELast = -1;
         private static int BrVEFirst = -1;
         private static int BrVEOcc = -1;
 
@@ -147,7 +147,7 @@ namespace XlsModifier {
 
         //only jewish
         private static int HebFirst = -1;
-        private static int HebPast = -1;
+        private static int HebLast = -1;
         private static int HebComm = -1;
 
         /// <summary>

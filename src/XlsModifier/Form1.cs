@@ -120,7 +120,7 @@ namespace XlsModifier
         /// <summary>
         /// Writes the records of the source's first sheet into the first sheet of the macro
         /// workbook: source row r goes into target row r, from row 2 to the first row with neither
-        /// BornFirst nor BornPast. The sheet's name tells marriage ("Trau") and death ("Sterb")
+        /// BornFirst nor BornLast. The sheet's name tells marriage ("Trau") and death ("Sterb")
         /// records from birth records.
         /// </summary>
         private void ModifyExcel()
@@ -138,28 +138,28 @@ namespace XlsModifier
             DeathMode = MySheetR.Name.Contains("Sterb");
             SplashForm.UpdateTitle(MySheetR.Name);
 
-            for (int row = 2; ReadCell(row, BornFirst).Length > 0 || ReadCell(row, BornPast).Length > 0; row++)
+            for (int row = 2; ReadCell(row, BornFirst).Length > 0 || ReadCell(row, BornLast).Length > 0; row++)
             {
                 SplashForm.UpdateConvLabel("Converting row " + row + "...");
-                noFA = ReadCell(row, FatherFirst).Length == 0 && ReadCell(row, FatherPast).Length == 0;
-                string past = ReadCell(row, BornPast);
-                if (past.Length == 0)
+                noFA = ReadCell(row, FatherFirst).Length == 0 && ReadCell(row, FatherLast).Length == 0;
+                string lastName = ReadCell(row, BornLast);
+                if (lastName.Length == 0)
                 {
-                    past = noFA ? ReadCell(row, MotherPast) : ReadCell(row, FatherPast);
+                    lastName = noFA ? ReadCell(row, MotherLast) : ReadCell(row, FatherLast);
                 }
 
                 MySheet.Cells[row, 1] = EstimateGender(ReadCell(row, BornFirst));
                 MySheet.Cells[row, 2] = ReadCell(row, BornFirst);
-                MySheet.Cells[row, 3] = past;
+                MySheet.Cells[row, 3] = lastName;
                 MySheet.Cells[row, 4] = JoinParts(".", ReadCell(row, GebDatD), ReadCell(row, GebDatM), ReadCell(row, GebDatJ));
                 MySheet.Cells[row, 5] = ReadCell(row, BirthPlace);
                 MySheet.Cells[row, 6] = JoinParts(".", ReadCell(row, TaufDatD), ReadCell(row, TaufDatM), ReadCell(row, TaufDatJ));
-                MySheet.Cells[row, 7] = CreateTestes(ReadCell(row, FatherFirst), ReadCell(row, FatherPast), ReadCell(row, FatherOcc), ReadCell(row, FatherWohn), ReadCell(row, FatherComm));
-                MySheet.Cells[row, 8] = CreateTestes(ReadCell(row, MotherFirst), ReadCell(row, MotherPast), ReadCell(row, MotherOcc), ReadCell(row, MotherWohn), ReadCell(row, MotherComm));
-                MySheet.Cells[row, 9] = CreateTestes(ReadCell(row, GFVFirst), ReadCell(row, GFVPast), ReadCell(row, GFVOcc), ReadCell(row, GFVWohn), ReadCell(row, GFVComm));
-                MySheet.Cells[row, 10] = CreateTestes(ReadCell(row, GMVFirst), ReadCell(row, GMVPast), "", "", ReadCell(row, GMVComm));
-                MySheet.Cells[row, 11] = CreateTestes(ReadCell(row, GFMFirst), ReadCell(row, GFMPast), ReadCell(row, GFMOcc), ReadCell(row, GFMWohn), ReadCell(row, GFMComm));
-                MySheet.Cells[row, 12] = CreateTestes(ReadCell(row, GMMFirst), ReadCell(row, GMMPast), "", "", ReadCell(row, GMMComm));
+                MySheet.Cells[row, 7] = CreateTestes(ReadCell(row, FatherFirst), ReadCell(row, FatherLast), ReadCell(row, FatherOcc), ReadCell(row, FatherWohn), ReadCell(row, FatherComm));
+                MySheet.Cells[row, 8] = CreateTestes(ReadCell(row, MotherFirst), ReadCell(row, MotherLast), ReadCell(row, MotherOcc), ReadCell(row, MotherWohn), ReadCell(row, MotherComm));
+                MySheet.Cells[row, 9] = CreateTestes(ReadCell(row, GFVFirst), ReadCell(row, GFVLast), ReadCell(row, GFVOcc), ReadCell(row, GFVWohn), ReadCell(row, GFVComm));
+                MySheet.Cells[row, 10] = CreateTestes(ReadCell(row, GMVFirst), ReadCell(row, GMVLast), "", "", ReadCell(row, GMVComm));
+                MySheet.Cells[row, 11] = CreateTestes(ReadCell(row, GFMFirst), ReadCell(row, GFMLast), ReadCell(row, GFMOcc), ReadCell(row, GFMWohn), ReadCell(row, GFMComm));
+                MySheet.Cells[row, 12] = CreateTestes(ReadCell(row, GMMFirst), ReadCell(row, GMMLast), "", "", ReadCell(row, GMMComm));
                 MySheet.Cells[row, 13] = JoinParts("; ",
                     CreateTestes(ReadCell(row, TP1V), ReadCell(row, TP1F), ReadCell(row, TP1B), ReadCell(row, TP1W), ReadCell(row, TP1S)),
                     CreateTestes(ReadCell(row, TP2V), ReadCell(row, TP2F), ReadCell(row, TP2B), ReadCell(row, TP2W), ReadCell(row, TP2S)),
@@ -168,10 +168,10 @@ namespace XlsModifier
                 MySheet.Cells[row, 14] = JoinParts("; ", ReadCell(row, BornComm), ReadCell(row, Note1), ReadCell(row, Note2));
                 MySheet.Cells[row, 15] = ReadCell(row, Reli);
                 MySheet.Cells[row, 16] = JoinParts(", ", ReadCell(row, Kronland), ReadCell(row, Staat), ReadCell(row, OrtMatr), ReadCell(row, OrtDet), ReadCell(row, Buch));
-                MySheet.Cells[row, 17] = CreateTestes(ReadCell(row, HebFirst), ReadCell(row, HebPast), "", "", ReadCell(row, HebComm));
+                MySheet.Cells[row, 17] = CreateTestes(ReadCell(row, HebFirst), ReadCell(row, HebLast), "", "", ReadCell(row, HebComm));
                 if (MarriageMode)
                 {
-                    MySheet.Cells[row, 18] = CreateTestes(ReadCell(row, BrautFirst), ReadCell(row, BrautPast), ReadCell(row, BrautOcc), ReadCell(row, BrautWohn), "");
+                    MySheet.Cells[row, 18] = CreateTestes(ReadCell(row, BrautFirst), ReadCell(row, BrautLast), ReadCell(row, BrautOcc), ReadCell(row, BrautWohn), "");
                 }
                 if (DeathMode)
                 {
