@@ -12,8 +12,8 @@ namespace XlsModifier
 
         private delegate void SafeCallDelegate(string text);
 
-        static int invoke = 0;
-        static int invoke2 = 0;
+        static int invokingConvLabel = 0;
+        static int invokingTitle = 0;
 
         System.Windows.Forms.Label label3;
         static Label labConv;
@@ -40,24 +40,24 @@ namespace XlsModifier
         {
             // Flag 0 means the caller's thread: Invoke re-enters this method on the label's thread
             // with the flag at 1, which then resets it; it is reset as well when Invoke throws.
-            if (invoke2 == 0)
+            if (invokingTitle == 0)
             {
                 SafeCallDelegate del = new SafeCallDelegate(UpdateTitle);
-                invoke2 = 1;
+                invokingTitle = 1;
                 try
                 {
                     label1.Invoke(del, str);
                 }
                 finally
                 {
-                    invoke2 = 0;
+                    invokingTitle = 0;
                 }
             }
             else
             {
                 label1.Text = str;
                 label1.Visible = true;
-                invoke2 = 0;
+                invokingTitle = 0;
             }
         }
 
@@ -82,23 +82,23 @@ namespace XlsModifier
 
         public static void UpdateConvLabel(string str)
         {
-            if (invoke == 0)
+            if (invokingConvLabel == 0)
             {
                 SafeCallDelegate del = new SafeCallDelegate(UpdateConvLabel);
-                invoke = 1;
+                invokingConvLabel = 1;
                 try
                 {
                     labConv.Invoke(del, str);
                 }
                 finally
                 {
-                    invoke = 0;
+                    invokingConvLabel = 0;
                 }
             }
             else
             {
                 labConv.Text = str;
-                invoke = 0;
+                invokingConvLabel = 0;
             }
         }
 
